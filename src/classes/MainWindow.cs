@@ -128,7 +128,7 @@ namespace WpfApplication1
             PagesComboBox.Items.Clear();
             for (int iii = 1; iii <= objectPdfReader.NumberOfPages; iii++)
             {
-                text.Append(PdfTextExtractor.GetTextFromPage(objectPdfReader, iii));//appends the pdf
+                text.AppendLine(PdfTextExtractor.GetTextFromPage(objectPdfReader, iii));//appends the pdf
                 string temp = PdfTextExtractor.GetTextFromPage(objectPdfReader, iii);
 
                 //store the text for pages selection
@@ -160,14 +160,13 @@ namespace WpfApplication1
         /// </summary>
         private void dispatcherTimer_Tick(object sender, EventArgs e)
         {          
+            wordList.RemoveAll(item => item == "");
+            wordList.RemoveAll(item => item == ".");
             //so the library will not crash
             if (wordList.Count > 0)
             {
                 RedLetter temp = new RedLetter();
                 int count = temp.SyllableCount(wordList[i]);
-
-                wordList.RemoveAll(item => item == "");
-                wordList.RemoveAll(item => item == ".");
 
                 if (wordList[i].Length > 2)
                 {
@@ -175,12 +174,12 @@ namespace WpfApplication1
                         stringProcessing(wordList[i],count);
                     if (wordList[i].Length > 4)
                     {
-                        dispatcherTimer.Interval = new TimeSpan(0, 0, 0, 0, (int)SpeedSlider.Value + 200);
+                        dispatcherTimer.Interval = new TimeSpan(0, 0, 0, 0, 1010 - (int)SpeedSlider.Value + 200);
                     }
                 }
                 if (wordList[i].Length == 2)
                 {
-                    dispatcherTimer.Interval = new TimeSpan(0, 0, 0, 0, (int)SpeedSlider.Value);
+                    dispatcherTimer.Interval = new TimeSpan(0, 0, 0, 0, 1010 - (int)SpeedSlider.Value);
                     label0.Content =
                         stringProcessing(wordList[i], count);
                 }
