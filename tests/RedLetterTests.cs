@@ -10,9 +10,10 @@ namespace openPDFspeedreader.Tests
         [InlineData("cat", 1)]
         [InlineData("reading", 2)]
         [InlineData("beautiful", 3)]
-        //a last e is silent after a consonant, but not after l
+        //a last e is silent after a consonant, but not after l, punctuation aside
         [InlineData("make", 1)]
         [InlineData("table", 2)]
+        [InlineData("make.", 1)]
         //a word with a letter counts at least 1
         [InlineData("the", 1)]
         [InlineData("hmm", 1)]

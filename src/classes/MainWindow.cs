@@ -352,18 +352,18 @@ namespace WpfApplication1
             MessageBox.Show(syllable.SyllableCount(textbox1.Text).ToString());
         }
         /// <summary>
-        /// places the word in a line of 100 characters,
+        /// places the word in a line of at least 100 characters,
         /// starting at the middle shifted left by the syllable count
         /// </summary>
         private String stringProcessing(String word, int index)
         {
-            Char[] filler = new char[100];
+            Char[] filler = new char[Math.Max(100, word.Length + 50)];
             for (int i = 0; i < filler.Length;i++)
             {
                 filler[i] = ' ';
             }
 
-            int halflength = (50 - index);
+            int halflength = Math.Max(0, 50 - index);
             for (int i = 0; i < word.Length; i++)
             {
                 filler[i + halflength] = word[i];

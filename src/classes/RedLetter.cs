@@ -24,8 +24,8 @@ namespace WpfApplication1
                     }
                 }
 
-                //a last e after a consonant is silent (make), but not after l (table)
-                int last = part.Length - 1;
+                //a last e after a consonant is silent (make), but not after l (table), punctuation aside
+                int last = Array.FindLastIndex(part.ToCharArray(), char.IsLetter);
                 if (last > 0 && part[last] == 'e' && char.IsLetter(part[last - 1])
                     && vowels.IndexOf(part[last - 1]) < 0 && part[last - 1] != 'l')
                 {
