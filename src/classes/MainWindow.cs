@@ -23,7 +23,7 @@ namespace WpfApplication1
     /// </summary>
     public partial class MainWindow : Window
     {
-        System.Windows.Threading.DispatcherTimer dispatcherTimer;
+        DispatcherTimer dispatcherTimer;
         List<string> wordList = new List<string>();
         List<string> wordPageList = new List<string>();
         int i = 0;
@@ -64,8 +64,7 @@ namespace WpfApplication1
             OpenFileDialog openFileDialog = new OpenFileDialog();
             openFileDialog.Filter =
             "PDF | *.pdf| Text | *.txt| MS Word|*.docx| All | *.*";
-            bool? showDialog = openFileDialog.ShowDialog();
-            if (showDialog.GetValueOrDefault() && showDialog.HasValue)
+            if (openFileDialog.ShowDialog() == true)
             {
                 if (openFileDialog.FilterIndex == 2)
                 {
@@ -124,7 +123,7 @@ namespace WpfApplication1
         {
             //Get the text
             StringBuilder text = new StringBuilder();
-            iTextSharp.text.pdf.PdfReader objectPdfReader = new iTextSharp.text.pdf.PdfReader(file_path);
+            PdfReader objectPdfReader = new PdfReader(file_path);
             PagesComboBox.Items.Clear();
             for (int iii = 1; iii <= objectPdfReader.NumberOfPages; iii++)
             {
@@ -147,8 +146,8 @@ namespace WpfApplication1
         {
             if (dispatcherTimer == null || !dispatcherTimer.IsEnabled)
             {
-                dispatcherTimer = new System.Windows.Threading.DispatcherTimer();
-                dispatcherTimer.Tick += new EventHandler(dispatcherTimer_Tick);
+                dispatcherTimer = new DispatcherTimer();
+                dispatcherTimer.Tick += dispatcherTimer_Tick;
                 dispatcherTimer.Interval = new TimeSpan(0, 0, 0, 0, (int)(1010 - SpeedSlider.Value));
                 dispatcherTimer.Start();
                 Stop.Focus();
@@ -217,7 +216,7 @@ namespace WpfApplication1
             }
         }      
 
-        private void fontComboBox_SelectionChanged(object sender, System.Windows.Controls.SelectionChangedEventArgs e)
+        private void fontComboBox_SelectionChanged(object sender, SelectionChangedEventArgs e)
         {
             label0.FontFamily = (FontFamily)fontComboBox.SelectedItem;
         }
