@@ -283,7 +283,7 @@ namespace WpfApplication1
                     {
                         wordList.Clear();
                         i = 0;
-                        string[] temp = textbox1.Text.ToString().Split(' ', '.', ',', '\n', '\r');
+                        string[] temp = textbox1.Text.Split(' ', '.', ',', '\n', '\r');
                         wordList = temp.ToList();
                     }
                     else
@@ -293,7 +293,7 @@ namespace WpfApplication1
                 }
                 else
                 {
-                    string[] temp = textbox1.Text.ToString().Split(' ', '.', ',', '\n', '\r');
+                    string[] temp = textbox1.Text.Split(' ', '.', ',', '\n', '\r');
                     wordList = temp.ToList();
                 }
             }
@@ -317,7 +317,7 @@ namespace WpfApplication1
                     }
                 }
                 wordList.Clear();
-                string[] temp = wordPageList[PagesComboBox.SelectedIndex].ToString().Split(' ', '.', ',', '\n', '\r');
+                string[] temp = wordPageList[PagesComboBox.SelectedIndex].Split(' ', '.', ',', '\n', '\r');
                 wordList = temp.ToList();
             }      
         }
