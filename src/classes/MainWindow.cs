@@ -82,8 +82,7 @@ namespace WpfApplication1
                     {
                         //reads the pdf and splits the text into words
                         StringBuilder currentText = getText(openFileDialog.FileName);
-                        string[] temp = currentText.ToString().Split(' ', '.', ',', '\n', '\r');
-                        wordList = temp.ToList();
+                        wordList = currentText.ToString().Split(' ', '.', ',', '\n', '\r').ToList();
                     }
                     catch
                     {
@@ -106,8 +105,7 @@ namespace WpfApplication1
             string temp = streamReader.ReadToEnd();
             streamReader.Close();
             //reformat it and store it into a list
-            string[] wordLines = temp.Split(' ', '.', ',', '\n', '\r');
-            wordList = wordLines.ToList();
+            wordList = temp.Split(' ', '.', ',', '\n', '\r').ToList();
         }
 
         private void docxfile(string file_path)
@@ -115,8 +113,7 @@ namespace WpfApplication1
             DocX doc = DocX.Load(file_path);
             string temp = doc.Text;
             //reformat it and store it into a list
-            string[] wordLines = temp.Split(' ', '.', ',', '\n', '\r');
-            wordList = wordLines.ToList();
+            wordList = temp.Split(' ', '.', ',', '\n', '\r').ToList();
         }
 
         private StringBuilder getText(string file_path)
@@ -283,8 +280,7 @@ namespace WpfApplication1
                     {
                         wordList.Clear();
                         i = 0;
-                        string[] temp = textbox1.Text.Split(' ', '.', ',', '\n', '\r');
-                        wordList = temp.ToList();
+                        wordList = textbox1.Text.Split(' ', '.', ',', '\n', '\r').ToList();
                     }
                     else
                     {
@@ -293,8 +289,7 @@ namespace WpfApplication1
                 }
                 else
                 {
-                    string[] temp = textbox1.Text.Split(' ', '.', ',', '\n', '\r');
-                    wordList = temp.ToList();
+                    wordList = textbox1.Text.Split(' ', '.', ',', '\n', '\r').ToList();
                 }
             }
         }
@@ -317,8 +312,7 @@ namespace WpfApplication1
                     }
                 }
                 wordList.Clear();
-                string[] temp = wordPageList[PagesComboBox.SelectedIndex].Split(' ', '.', ',', '\n', '\r');
-                wordList = temp.ToList();
+                wordList = wordPageList[PagesComboBox.SelectedIndex].Split(' ', '.', ',', '\n', '\r').ToList();
             }      
         }
         #endregion
