@@ -122,15 +122,15 @@ namespace WpfApplication1
             StringBuilder text = new StringBuilder();
             PdfReader objectPdfReader = new PdfReader(file_path);
             PagesComboBox.Items.Clear();
-            for (int iii = 1; iii <= objectPdfReader.NumberOfPages; iii++)
+            for (int page = 1; page <= objectPdfReader.NumberOfPages; page++)
             {
-                text.AppendLine(PdfTextExtractor.GetTextFromPage(objectPdfReader, iii));//appends the pdf
-                string temp = PdfTextExtractor.GetTextFromPage(objectPdfReader, iii);
+                text.AppendLine(PdfTextExtractor.GetTextFromPage(objectPdfReader, page));//appends the pdf
+                string temp = PdfTextExtractor.GetTextFromPage(objectPdfReader, page);
 
                 //store the text for pages selection
                 wordPageList.Add(temp);
 
-                PagesComboBox.Items.Add(iii); //adding pages for future reading assignment
+                PagesComboBox.Items.Add(page); //adding pages for future reading assignment
             }
 
             return text;
@@ -161,8 +161,8 @@ namespace WpfApplication1
             //so the library will not crash
             if (wordList.Count > 0)
             {
-                RedLetter temp = new RedLetter();
-                int count = temp.SyllableCount(wordList[i]);
+                RedLetter syllable = new RedLetter();
+                int count = syllable.SyllableCount(wordList[i]);
 
                 if (wordList[i].Length > 2)
                 {
